@@ -1,6 +1,5 @@
-// The start. It does the Unity host's part and no more: builds the scenes "home" and "game" in code, with the
-// objects and inspector values that Unity would read from its scene files, loads "home" and runs frames on the
-// commands read from standard input (see README.md).
+// The start. It does the Unity host's part: builds the scenes "home" and "game" as Unity would read them from its
+// scene files, loads "home" and runs frames on the commands read from standard input (see README.md).
 using System.Globalization;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -107,19 +106,16 @@ public static class Program
     public static void Run(string line)
     {
         var word = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        if (word.Length == 0) return;
-        var target = word[0] is "click" or "down" or "up" or "send" ? Find(word[1]) : null;
-        if (word[0] is "click" or "down" or "up" or "send" && target == null)
-        {
-            Console.WriteLine("no object named " + word[1]);
-            return;
-        }
+        var target = word.Length > 1 ? Find(word[1]) : null;
         var tap = new PointerEventData();
-        switch (word[0])
+        switch (word.FirstOrDefault())
         {
+            case "click" or "down" or "up" or "send" when target == null:
+                Console.WriteLine("no object named " + word[1]);
+                break;
             case "click":
-                foreach (var h in target.GetComponents<IPointerDownHandler>()) h.OnPointerDown(tap);
-                foreach (var h in target.GetComponents<IPointerUpHandler>()) h.OnPointerUp(tap);
+                Run("down " + word[1]);
+                Run("up " + word[1]);
                 foreach (var h in target.GetComponents<IPointerClickHandler>()) h.OnPointerClick(tap);
                 break;
             case "down":
@@ -140,9 +136,6 @@ public static class Program
                 break;
             case "show":
                 Show();
-                break;
-            default:
-                Console.WriteLine("unknown command: " + line);
                 break;
         }
     }
