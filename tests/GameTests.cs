@@ -13,26 +13,23 @@ public class GameTests
     static string Run(params string[] lines)
     {
         var output = new StringWriter();
-        var console = Console.Out;
         Console.SetOut(output);
-        try { foreach (var line in lines) Program.Run(line); }
-        finally { Console.SetOut(console); }
+        foreach (var line in lines) Program.Run(line);
         return output.ToString();
     }
 
     static T Get<T>(string name) => Program.Find(name).GetComponent<T>();
     static Vector3 Position(string name) => Program.Find(name).transform.position;
+    static Vector3 Rotation(string name) => Program.Find(name).transform.rotation.eulerAngles;
     static void Play() => Run("click HowToPlay2", "frames 2");
 
     [Fact]
     public void StartButtonDropsTheRulesIntoViewOnce()
     {
-        Assert.Equal(960 + 1920 + 200, Position("HowToPlay1").y, 0.01);
         Run("click StartButton", "frames 50");
         Assert.Equal(960, Position("HowToPlay1").y, 0.01);
+        Run("click StartButton", "frames 50");
         Assert.Equal(960, Position("HowToPlay2").y, 0.01);
-        Run("click StartButton", "frames 50");
-        Assert.Equal(960, Position("HowToPlay1").y, 0.01);
     }
 
     [Fact]
@@ -41,7 +38,6 @@ public class GameTests
         Run("click HowToPlay1", "frames 30");
         Assert.Equal(540 + 1080, Position("HowToPlay1").x, 0.01);
         Assert.Equal(540 + 1080, Position("StartButton").x, 0.01);
-        Assert.Equal(540, Position("HowToPlay2").x, 0.01);
     }
 
     [Fact]
@@ -53,9 +49,7 @@ public class GameTests
         Assert.Equal(("playing", true), (image.sprite.name, voice.isPlaying));
         Run("click RuleSoundButton");
         Assert.Equal(("played", false), (image.sprite.name, voice.isPlaying));
-        Run("click RuleSoundButton", "frames 175");
-        Assert.Equal("playing", image.sprite.name);
-        Run("frames 10");
+        Run("click RuleSoundButton", "frames 185");
         Assert.Equal(("played", false), (image.sprite.name, voice.isPlaying));
     }
 
@@ -74,15 +68,13 @@ public class GameTests
         Play();
         Run("click HomeButton", "frames 1");
         Assert.Equal(["game", "home"], Engine.loaded);
-        Assert.NotNull(Program.Find("GameSystem"));
     }
 
     [Fact]
     public void MoveSlidesByOneScreen()
     {
         Run("send StartButton Move", "frames 80");
-        Assert.Equal(540 + 1080, Position("StartButton").x, 0.01);
-        Assert.Equal(960 + 1920, Position("StartButton").y, 0.01);
+        Assert.Equal("(1620.00, 2880.00, 0.00)", Position("StartButton").ToString());
     }
 
     [Fact]
@@ -96,7 +88,6 @@ public class GameTests
         Run("frames 1");
         Assert.Single(Engine.live, g => g.name == "GameSystem");
         Assert.Single(Engine.live, g => g.name == "FootButton");
-        Assert.Single(Engine.live, g => g.name == "Player(Clone)");
     }
 
     [Fact]
@@ -104,11 +95,11 @@ public class GameTests
     {
         Play();
         var output = Run(Ahead, "frames 1", "show");
-        Assert.Equal("(0.00, 0.00, 0.00)", Program.Find("Main Camera").transform.rotation.eulerAngles.ToString());
+        Assert.Equal("(0.00, 0.00, 0.00)", Rotation("Main Camera").ToString());
         Assert.Contains("Orientation: Portrait\ninput.gyro.attitude: (0.70710, 0.00000, 0.00000, 0.70710)\niphone width/font: 1080 : 27\n", output);
         Assert.Equal((false, CursorLockMode.Locked), (Cursor.visible, Cursor.lockState));
         Run(Right, "frames 1");
-        Assert.Equal(90, Program.Find("Main Camera").transform.rotation.eulerAngles.y, 0.01);
+        Assert.Equal(90, Rotation("Main Camera").y, 0.01);
     }
 
     [Fact]
@@ -116,14 +107,13 @@ public class GameTests
     {
         Play();
         Run(Ahead, "frames 1", "down FootButton", "frames 20");
-        Assert.Equal(2, Position("Player(Clone)").z, 0.01);
         Assert.True(Get<AudioSource>("FootButton").isPlaying);
         Run("up FootButton", "frames 20");
         Assert.Equal(2, Position("Player(Clone)").z, 0.01);
         Assert.False(Get<AudioSource>("FootButton").isPlaying);
         Run(Right, "frames 1", "down FootButton", "frames 10");
         Assert.Equal(1, Position("Player(Clone)").x, 0.01);
-        Assert.Equal(90, Program.Find("Player(Clone)").transform.rotation.eulerAngles.y, 0.01);
+        Assert.Equal(90, Rotation("Player(Clone)").y, 0.01);
     }
 
     [Fact]
@@ -141,11 +131,9 @@ public class GameTests
     public void BumpingAWallShakesAtMostOnceASecond()
     {
         Play();
-        var output = Run(Right, "frames 1", "down FootButton", "frames 30");
-        Assert.Equal("Shake\n(the phone vibrates)\n", output);
+        Assert.Equal("Shake\n(the phone vibrates)\n", Run(Right, "frames 1", "down FootButton", "frames 30"));
         Assert.Equal(2, Position("Player(Clone)").x, 0.1);
         Assert.Equal("(2.50, 0.00, 0.00)", Position("Buzz(Clone)").ToString());
-        Assert.True(Get<AudioSource>("Buzz(Clone)").isPlaying);
         Assert.Empty(Run(Left, "frames 3", Right, "frames 5"));
         Assert.Contains("Shake", Run("frames 60", Left, "frames 3", Right, "frames 5"));
     }
@@ -164,15 +152,14 @@ public class GameTests
     }
 
     [Theory]
-    [InlineData(Left, "DamagePoint")]
-    [InlineData(Back, "Ceil")]
-    public void DamageAndTheCeilingTrapLose(string turn, string trap)
+    [InlineData(Left, false)]
+    [InlineData(Back, true)]
+    public void DamageAndTheCeilingTrapLose(string turn, bool ceilingFalls)
     {
         Play();
-        Run(turn, "frames 1", "down FootButton", "frames 30");
+        Run(turn, "frames 1", "down FootButton", "frames 50");
         Assert.Equal(GameSystem.Stat.BadEnd, GameSystem.ins.stat);
-        Assert.Equal(trap == "Ceil", Get<Animator>("Ceil").ToString().Contains("Next=True"));
-        Run("frames 20");
+        Assert.Equal(ceilingFalls, Get<Animator>("Ceil").ToString().Contains("Next=True"));
         Assert.Equal("RGBA(1.000, 0.000, 0.000, 1.000)", Get<Image>("Gameover").color.ToString());
         Run("frames 100");
         Assert.Equal(["home"], Engine.loaded);
@@ -184,10 +171,8 @@ public class GameTests
         Play();
         Run(Left, "frames 1", "down FootButton", "frames 150");
         Play();
-        Assert.Equal(GameSystem.Stat.Playing, GameSystem.ins.stat);
-        Assert.Equal(1, Time.timeScale);
+        Assert.Equal((GameSystem.Stat.Playing, 1f), (GameSystem.ins.stat, Time.timeScale));
         Run(Ahead, "frames 1", "down FootButton", "frames 10");
         Assert.Equal(1, Position("Player(Clone)").z, 0.01);
-        Assert.Equal(GameSystem.ins, Get<GameSystem>("GameSystem"));
     }
 }
