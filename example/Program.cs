@@ -1,5 +1,5 @@
-// The start. It does the Unity host's part: builds the scenes "home" and "game" as Unity would read them from its
-// scene files, loads "home" and runs frames on the commands read from standard input (see README.md).
+// The start: does the Unity host's part. Builds the scenes as Unity would read them from its scene files, loads
+// "home" and runs frames on commands read from standard input (README.md).
 using System.Globalization;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -42,7 +42,6 @@ public static class Program
         var page2 = Ui("HowToPlay2", rule, typeof(HowToPlay2)).GetComponent<HowToPlay2>();
         Ui("HowToPlay1", rule, typeof(HowToPlay1), typeof(MoveUI)).GetComponent<HowToPlay1>().startButton = startButton;
         var soundButton = Ui("RuleSoundButton", rule, typeof(Image), typeof(Button), typeof(AudioSource), typeof(RuleSoundButton));
-        soundButton.localPosition = new Vector3(0, 1320, 0);
         soundButton.GetComponent<Button>().image = soundButton.GetComponent<Image>();
         var voice = soundButton.GetComponent<AudioSource>();
         voice.playOnAwake = false;
@@ -107,7 +106,6 @@ public static class Program
     {
         var word = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         var target = word.Length > 1 ? Find(word[1]) : null;
-        var tap = new PointerEventData();
         switch (word.FirstOrDefault())
         {
             case "click" or "down" or "up" or "send" when target == null:
@@ -116,13 +114,13 @@ public static class Program
             case "click":
                 Run("down " + word[1]);
                 Run("up " + word[1]);
-                foreach (var h in target.GetComponents<IPointerClickHandler>()) h.OnPointerClick(tap);
+                target.SendMessage("OnPointerClick", new PointerEventData());
                 break;
             case "down":
-                foreach (var h in target.GetComponents<IPointerDownHandler>()) h.OnPointerDown(tap);
+                target.SendMessage("OnPointerDown", new PointerEventData());
                 break;
             case "up":
-                foreach (var h in target.GetComponents<IPointerUpHandler>()) h.OnPointerUp(tap);
+                target.SendMessage("OnPointerUp", new PointerEventData());
                 break;
             case "send":
                 target.SendMessage(word[2]);

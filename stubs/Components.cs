@@ -26,11 +26,7 @@ public class Camera : Behaviour
     public static Camera main => Engine.live.SelectMany(g => g.GetComponents<Camera>()).FirstOrDefault();
 }
 
-public class Light : Behaviour
-{
-    public float range = 10, intensity = 1;
-    public override string ToString() => $"Light range={range} intensity={intensity}";
-}
+public class Light : Behaviour { public float range = 10, intensity = 1; }
 
 public class Animator : Behaviour
 {

@@ -5,7 +5,6 @@ using UnityEngine.SceneManagement;
 
 namespace UnityEngine;
 
-// The host side: the example registers its scenes here and runs frames.
 public static class Engine
 {
     public static readonly Dictionary<string, Action> scenes = new();
@@ -15,7 +14,7 @@ public static class Engine
     internal static readonly List<(string, LoadSceneMode)> requests = new();
     internal static bool building;
 
-    // Updates, then coroutines, then the scene loads asked for, then Start for every behaviour that has not started.
+    // Updates, coroutines, the scene loads asked for, then Start for the behaviours that have not started.
     public static void Frame()
     {
         foreach (var b in Behaviours()) if (b.started && b.enabled && !b.dead) Send(b, "Update");
@@ -51,7 +50,6 @@ public static class Engine
 
     internal static void Awake(Component c)
     {
-        if (c.dead) return;
         Send(c, "Awake");
         if (c is not Behaviour b) return;
         b.awake = true;

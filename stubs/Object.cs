@@ -14,7 +14,7 @@ public class Object
     public static bool operator ==(Object a, Object b) => Null(a) || Null(b) ? Null(a) && Null(b) : ReferenceEquals(a, b);
     public static bool operator !=(Object a, Object b) => !(a == b);
 
-    // Copies the public fields of the prefab's components; a reference to the prefab's own part points at the clone's.
+    // Copies the components' public fields; a reference to a part of the prefab points at the clone's part.
     public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation, Transform parent)
     {
         var clone = new GameObject(original.name + "(Clone)");
@@ -91,7 +91,10 @@ public class Component : Object
     internal override bool dead => gameObject.dead;
     public Transform transform => gameObject.transform;
     public T GetComponent<T>() => gameObject.GetComponent<T>();
-    public override string ToString() => GetType().Name;
+
+    // The state that show prints: the type and its public value fields.
+    public override string ToString() => string.Join(" ", GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
+        .Where(f => f.FieldType.IsValueType).Select(f => f.Name + "=" + f.GetValue(this)).Prepend(GetType().Name));
 }
 
 public class Behaviour : Component
@@ -122,9 +125,6 @@ public class MonoBehaviour : Behaviour
         if (!c.done) Engine.coroutines.Add(c);
         return c;
     }
-
-    public override string ToString() => string.Join(" ", GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
-        .Where(f => f.FieldType.IsValueType).Select(f => f.Name + "=" + f.GetValue(this)).Prepend(GetType().Name));
 }
 
 public class Coroutine

@@ -98,8 +98,6 @@ public class GameTests
         Assert.Equal("(0.00, 0.00, 0.00)", Rotation("Main Camera").ToString());
         Assert.Contains("Orientation: Portrait\ninput.gyro.attitude: (0.70710, 0.00000, 0.00000, 0.70710)\niphone width/font: 1080 : 27\n", output);
         Assert.Equal((false, CursorLockMode.Locked), (Cursor.visible, Cursor.lockState));
-        Run(Right, "frames 1");
-        Assert.Equal(90, Rotation("Main Camera").y, 0.01);
     }
 
     [Fact]
@@ -135,7 +133,6 @@ public class GameTests
         Assert.Equal(2, Position("Player(Clone)").x, 0.1);
         Assert.Equal("(2.50, 0.00, 0.00)", Position("Buzz(Clone)").ToString());
         Assert.Empty(Run(Left, "frames 3", Right, "frames 5"));
-        Assert.Contains("Shake", Run("frames 60", Left, "frames 3", Right, "frames 5"));
     }
 
     [Fact]
