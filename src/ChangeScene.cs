@@ -17,7 +17,6 @@ public class ChangeScene : MonoBehaviour,IPointerClickHandler {
     }
 
     public void OnPointerClick(PointerEventData pointerEventData) {
-        // Additive keeps the current scene loaded and stacks the named scene on top of it.
-        SceneManager.LoadScene(scene, LoadSceneMode.Additive);
+        SceneManager.LoadScene(scene);
     }
 }

@@ -63,11 +63,11 @@ public class GameTests
     }
 
     [Fact]
-    public void HomeButtonLoadsHomeOverTheGame()
+    public void HomeButtonLeavesTheGameForHome()
     {
         Play();
         Run("click HomeButton", "frames 1");
-        Assert.Equal(["game", "home"], Engine.loaded);
+        Assert.Equal(["home"], Engine.loaded);
     }
 
     [Fact]
