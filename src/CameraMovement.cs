@@ -49,8 +49,6 @@ public class CameraMovement : MonoBehaviour
     {
         // Nothing moves until GameSystem assigns kuro after spawning the player.
         if (kuro != null) {
-            float theta = 0.0f;
-            float Rrise = 0.0f;
             GyroModifyCamera();
             update_position();
         }
