@@ -33,7 +33,7 @@ public class GameSystem : MonoBehaviour {
         // here.
         gameover.color = Color.Lerp(gameover.color, new Color(0, 0, 0, 0), 0);
         // Spawns the player at StartPoint and adds a camera follower that tracks the new instance.
-        Camera.main.gameObject.AddComponent<CameraMovement>().kuro = Instantiate(Player, StartPoint.position, Quaternion.Euler(Vector3.back),null).gameObject.transform;
+        Camera.main.gameObject.AddComponent<CameraMovement>().kuro = Instantiate(Player, StartPoint.position, Quaternion.Euler(Vector3.back),null).transform;
         Time.timeScale = 1;
     }
     IEnumerator Tutorial() {

@@ -51,7 +51,6 @@ public class GameObject : Object
     internal override bool dead => destroyed;
     internal readonly List<Component> components = new();
     public readonly Transform transform;
-    public GameObject gameObject => this;
 
     public GameObject(string name, params Type[] components)
     {
